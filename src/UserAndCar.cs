@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class UserAndCar {
+    public string Nickname;
+    public List<CarData> Cars;
+}
