@@ -28,11 +28,11 @@ public class EditDecalDialog : BaseDialog {
     }
 
     public void MirrorDecal() {
-
+        NewDecalsManager.ins.MirrorCurrentDecal();
     }
 
     public void InverseDecal() {
-
+        NewDecalsManager.ins.InverseCurrentDecal();
     }
 
     public void RemoveDecal() {

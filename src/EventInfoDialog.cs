@@ -13,6 +13,7 @@ public class EventInfoDialog : BasePopUpDialog {
 
     protected override void OnOpen(params object[] param) {
         string eventId = param[0] as string;
+        eventData = GameEventsManager.ins.GetEventByID(eventId);
 
         gameTypeNameText.text = GetNameGametype(eventData.gametype);
 

@@ -72,3 +72,41 @@ public class EventReward
 public class BaseGameType
 {
 }
+
+public class GameEventsManager : MonoBehaviour
+{
+    public static GameEventsManager ins;
+    public GameBalance Gamebalance = new GameBalance();
+    public List<BaseGameEvent> events;
+    public BaseGameEvent selectedEvent;
+    public string hoppingOponentID;
+    public OnlineOpponentData onlineOpponentData;
+
+    void Awake()
+    {
+        ins = this;
+        events = new FileManager().LoadFromResource<List<BaseGameEvent>>("Events");
+    }
+
+    public BaseGameEvent GetEventByID(string eventUID)
+    {
+        return events.Find(e => e.eventUID == eventUID);
+    }
+
+    public void SelectEvent(string eventUID)
+    {
+        selectedEvent = GetEventByID(eventUID);
+        hoppingOponentID = selectedEvent.OpponentId;
+    }
+
+    public void FetchGameBalanceFromServer(Action callbackSucces)
+    {
+        var request = new PhpRequest<GameBalance>(new PhpClient(), "GetGameBalance", string.Empty);
+        request.Execute();
+        request.WhenSuccess += (data) => {
+            Gamebalance = data.Content;
+            new DataFilesLoader<GameBalance>("GameBalanceV2", true).Save(Gamebalance);
+            if (callbackSucces != null) callbackSucces();
+        };
+    }
+}

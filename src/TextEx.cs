@@ -17,7 +17,14 @@ public static class TextEx
 	public static  IEnumerator LerpCounterText(this UnityEngine.UI.Text text,int startCount, int EndCount, float duration)
 	{
 
-        Debug.Log("exit from coroutene"); yield break;
+        float elapsed = 0;
+        while (elapsed < duration)
+        {
+            text.text = ((int)Mathf.Lerp(startCount, EndCount, elapsed / duration)).ToString();
+            yield return null;
+            elapsed += Time.deltaTime;
+        }
+        text.text = EndCount.ToString();
 	}
 
 }

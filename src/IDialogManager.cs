@@ -1,0 +1,7 @@
+using System;
+
+public interface IDialogManager : IAssistant {
+    T Open<T>() where T : BaseDialog;
+    T Open<T>(bool closeOthers, Action onClose, params object[] param) where T : BaseDialog;
+    void CloseAllDialogs();
+}

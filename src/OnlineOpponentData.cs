@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class OnlineOpponentData {
+    public string Nickname;
+    public CarData GarageCarData;
+}
