@@ -43,8 +43,10 @@ public static class GameScene
     {
         EngineHost.Reset();
         DialogManager dialogs = Add<DialogManager>("Dialogs");
-        foreach (Type t in new[] { typeof(GameplayControlDialog), typeof(GameplayDanceDialog), typeof(GameplayRepeatorDialog), typeof(GameplayHoppingDialog) })
-            typeof(GameScene).GetMethod(nameof(Dialog), BindingFlags.Static | BindingFlags.NonPublic).MakeGenericMethod(t).Invoke(null, new object[] { dialogs });
+        Dialog<GameplayControlDialog>(dialogs);
+        Dialog<GameplayDanceDialog>(dialogs);
+        Dialog<GameplayRepeatorDialog>(dialogs);
+        Dialog<GameplayHoppingDialog>(dialogs);
         Dialog<OldVersionDialog>(dialogs).serverVersionText = Add<Text>("Version", dialogs.transform);
         EventInfoDialog info = Dialog<EventInfoDialog>(dialogs);
         Set(info, "gameTypeNameText", Add<Text>("Game type", info.transform));

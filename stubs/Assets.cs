@@ -53,7 +53,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
         public Material(string name = "Material") { this.name = name; }
     }
 
@@ -93,7 +92,6 @@ namespace UnityEngine
         public void Play() { playing = true; startTime = Time.time; }
         public void Pause() { pausedTime = time; playing = false; }
         public void UnPause() { if (!playing) { playing = true; startTime = Time.time - pausedTime / pitch; } }
-        public void Stop() { playing = false; pausedTime = 0; }
 
         /// <summary>The last samples played of the channel, zero where the clip has none.</summary>
         public void GetOutputData(float[] samples, int channel)

@@ -111,7 +111,6 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         public Transform transform;
         public bool activeSelf = true;
-        public string tag = "Untagged";
 
         public GameObject(string name = "New Game Object")
         {
@@ -129,7 +128,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent r in typeof(T).GetCustomAttributes<RequireComponent>(true))
                 if (!components.Any(r.type.IsInstanceOfType))
-                    ((Component)typeof(GameObject).GetMethod(nameof(AddComponent)).MakeGenericMethod(r.type).Invoke(this, null)).name = name;
+                    typeof(GameObject).GetMethod(nameof(AddComponent)).MakeGenericMethod(r.type).Invoke(this, null);
             var c = new T { gameObject = this, name = name };
             components.Add(c);
             (c as MonoBehaviour)?.Call("Awake");
@@ -158,7 +157,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
@@ -230,8 +228,6 @@ namespace UnityEngine
             Step(routines.Count - 1);
             return handle;
         }
-
-        public void StopAllCoroutines() { routines.Clear(); }
 
         /// <summary>Runs a coroutine on to its next yield and records when it may go on.</summary>
         void Step(int index)

@@ -23,13 +23,6 @@ public static class Play
         EngineHost.RunFrames();
     }
 
-    public static T Child<T>(Transform parent) where T : Component, new()
-    {
-        var child = new GameObject(typeof(T).Name);
-        child.transform.SetParent(parent);
-        return child.AddComponent<T>();
-    }
-
     public static void Key(KeyCode key)
     {
         EngineHost.ReleaseKey(key);

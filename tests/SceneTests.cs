@@ -22,7 +22,7 @@ public class SceneTests
         var trigger = new GameObject("Trigger").AddComponent<BaseGameEventTrigger>();
         trigger.OnTriggerEnter(BotsManager.ins.InstantiateBot("1", Vector3.zero, Quaternion.identity).GetComponent<Collider>());
         Assert.False(trigger.inTrigger);
-        trigger.OnTriggerEnter(Play.Child<BoxCollider>(car.transform));
+        trigger.OnTriggerEnter(GameScene.Add<BoxCollider>("Bumper", car.transform));
         Assert.True(trigger.inTrigger);
     }
 
