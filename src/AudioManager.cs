@@ -99,9 +99,8 @@ public class AudioManager : MonoBehaviour
         audioComponent.Init(aClip, vol);
         audioComponent.source.pitch = pitch;
         audioComponent.source.Play();
-        // The object removes itself after one clip length; with pitch other than 1 the real
-        // playback time differs.
-        audioComponent.InvokeDestroy(aClip.length);
+        // The object removes itself once the clip has played through at its pitch.
+        audioComponent.InvokeDestroy(aClip.length / pitch);
     }
 
     /// <summary>

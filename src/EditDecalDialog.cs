@@ -19,6 +19,7 @@ public class EditDecalDialog : BaseDialog {
             NewDecalsManager.ins.InstanceNewDecal(car, data, true);
         }
 
+        slidersPanel.OnChangeColor -= ChangeDecalColor;
         slidersPanel.OnChangeColor += ChangeDecalColor;
         base.OnOpen(param);
     }

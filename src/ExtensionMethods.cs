@@ -3,7 +3,7 @@ using UnityEngine;
 public static class ExtensionMethods {
 
     public static void ResetTransformation(this Transform trans) {
-        trans.position = Vector3.zero;
+        trans.localPosition = Vector3.zero;
         trans.localRotation = Quaternion.identity;
         trans.localScale = new Vector3(1, 1, 1);
     }

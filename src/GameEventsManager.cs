@@ -36,9 +36,8 @@ public class BaseGameEvent
         }
         else
         {
-            // The stored flag defaults to true, so an event with no saved entry also reports as
-            // unlocked.
-            return ManagerLocator.Get<ISettingsManager>().Get<bool>(string.Format("EventIsOpened_{0}", eventUID), true);
+            // An event with no saved entry is still locked.
+            return ManagerLocator.Get<ISettingsManager>().Get<bool>(string.Format("EventIsOpened_{0}", eventUID), false);
         }
     }
 }

@@ -51,7 +51,7 @@ public class MiniPlayer : MonoBehaviour
                 if (!MusicManager.ins.IsPlaying())
                     MusicManager.ins.PlayRandomTrack();
             }
-            else if (!MusicManager.ins.IsPlaying())
+            else
             {
                 MusicManager.ins.Pause();
             }

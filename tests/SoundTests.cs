@@ -42,6 +42,11 @@ public class SoundTests
         EngineHost.RunFrames(101);
         Assert.Equal("Track 3", player.trackNameText.text);
         Assert.True(player.pauseButton.gameObject.activeSelf);
+
+        ManagerLocator.Get<ISettingsManager>().Set("PlayMusicInGarage", false);
+        Object.Instantiate(player).isGarage = true;
+        EngineHost.RunFrames(10);
+        Assert.False(MusicManager.ins.IsPlaying());
     }
 
     [Fact]

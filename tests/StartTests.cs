@@ -42,7 +42,6 @@ public class StartTests
     public void UnlockedEventStaysUnlockedAfterARestart()
     {
         Play.Scene(GameTypes.FREE_RIDE);
-        ManagerLocator.Get<ISettingsManager>().Set("EventIsOpened_4", false);
         ManagerLocator.Get<ISettingsManager>().Set("EventIsOpened_1", false);
         BaseGameEvent hopping = GameEventsManager.ins.GetEventByID("4");
         Assert.False(hopping.IsUnlocked());
