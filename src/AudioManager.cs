@@ -48,8 +48,8 @@ public class AudioManager : MonoBehaviour
     }
     public void Start()
     {
-        // Start rather than Awake so the settings assistant is registered before it is read.
-        isEnabledSfx = AssistantLocator.Get<ISettingsAssistant>().sfx;
+        // Start rather than Awake so the settings manager is registered before it is read.
+        isEnabledSfx = ManagerLocator.Get<ISettingsManager>().sfx;
     }
     public static void CreatePlayAudioObject(AudioClip aClip, bool blockMultiplePlaying = false, float pitch = 1, float soundVolume = 1)
     {

@@ -24,7 +24,7 @@ public class CarManager : MonoBehaviour {
     /// </summary>
     public CarData CurrentCar() {
         if (currentCar == null) {
-            List<CarData> garage = AssistantLocator.Get<ISettingsAssistant>().GarageCars;
+            List<CarData> garage = ManagerLocator.Get<ISettingsManager>().GarageCars;
             currentCar = garage != null && garage.Count > 0 ? garage[0] : new CarData { CarID = starterCarID, CarGarageID = starterCarID };
         }
         return currentCar;

@@ -6,10 +6,8 @@ using UnityEngine;
 public class GameBootstrapper : BaseBootstrapper {
 
     protected override void Initialize() {
-        SettingsManager settings = new SettingsManager();
-        AssistantLocator.RegisterAssistant<ISettingsAssistant>(settings);
-        ManagerLocator.RegisterAssistant<ISettingsManager>(settings);
-        ManagerLocator.RegisterAssistant<INavigationManager>(new NavigationManager());
-        ManagerLocator.RegisterAssistant<IDialogManager>(FindObjectOfType<DialogManager>());
+        ManagerLocator.RegisterManager<ISettingsManager>(new SettingsManager());
+        ManagerLocator.RegisterManager<INavigationManager>(new NavigationManager());
+        ManagerLocator.RegisterManager<IDialogManager>(FindObjectOfType<DialogManager>());
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-public interface IDialogManager : IAssistant {
+public interface IDialogManager : IManager {
     T Open<T>() where T : BaseDialog;
     T Open<T>(bool closeOthers, Action onClose, params object[] param) where T : BaseDialog;
     void CloseAllDialogs();

@@ -1,4 +1,4 @@
-public interface INavigationManager : IAssistant {
+public interface INavigationManager : IManager {
     T GetParam<T>(string key);
     void SetParam(string key, object value);
 }

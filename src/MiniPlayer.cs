@@ -24,13 +24,13 @@ public class MiniPlayer : MonoBehaviour
     public CanvasGroup canvasGroupTrackName;
 
     public bool isGarage;
-    private ISettingsAssistant _settingsAssistant;
+    private ISettingsManager _settingsManager;
 
     public Transform targetPositionForTextPanel;
     public Vector3 startPositionTextPanel;
     public void Start()
     {
-        _settingsAssistant = AssistantLocator.Get<ISettingsAssistant>();
+        _settingsManager = ManagerLocator.Get<ISettingsManager>();
         AnimationRandomColor();
         // Captured at start so HidePlayer can return both panels to these positions.
         startLocalPosition = transform.localPosition;
@@ -44,7 +44,7 @@ public class MiniPlayer : MonoBehaviour
 
         if (isGarage)
         {
-            if (_settingsAssistant.PlayMusicInGarage)
+            if (_settingsManager.PlayMusicInGarage)
             {
                 // Starts music in the garage only if nothing is already playing, so entering it
                 // does not restart a track.

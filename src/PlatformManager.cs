@@ -122,10 +122,10 @@ public class PlatformManager : MonoBehaviour {
 
 	public void SyncCars (Action callbackSucces = null)
 	{
-		if (AssistantLocator.Get<ISettingsAssistant>().GarageCars != null &&
-			AssistantLocator.Get<ISettingsAssistant>().GarageCars.Count > 0) {
+		if (ManagerLocator.Get<ISettingsManager>().GarageCars != null &&
+			ManagerLocator.Get<ISettingsManager>().GarageCars.Count > 0) {
 			var request = new PhpRequest <CarData> (new PhpClient (), "SyncGarageCars", string.Empty).WithTokenAndNickname ();
-			request.AddBytesData (new TinyJsonSerializer ().Serialize (AssistantLocator.Get<ISettingsAssistant>().GarageCars));
+			request.AddBytesData (new TinyJsonSerializer ().Serialize (ManagerLocator.Get<ISettingsManager>().GarageCars));
 
 			request.Execute ();
 
@@ -137,9 +137,9 @@ public class PlatformManager : MonoBehaviour {
 
 	public void SyncLastHopping (Action callbackSucces = null)
 	{
-		if (AssistantLocator.Get<ISettingsAssistant>().LastHopping != null && !string.IsNullOrEmpty(AssistantLocator.Get<ISettingsAssistant>().LastHopping.CarID)) {
+		if (ManagerLocator.Get<ISettingsManager>().LastHopping != null && !string.IsNullOrEmpty(ManagerLocator.Get<ISettingsManager>().LastHopping.CarID)) {
 			var request = new PhpRequest <CarData> (new PhpClient (), "SetLastHopping", string.Empty).WithTokenAndNickname ();
-			request.AddBytesData (new TinyJsonSerializer ().Serialize (AssistantLocator.Get<ISettingsAssistant>().LastHopping));
+			request.AddBytesData (new TinyJsonSerializer ().Serialize (ManagerLocator.Get<ISettingsManager>().LastHopping));
 
 			request.Execute ();
 

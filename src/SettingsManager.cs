@@ -3,9 +3,9 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Serves both settings interfaces; every value is kept as JSON in one file under the data folder.
+/// Keeps every setting as JSON in one file under the data folder.
 /// </summary>
-public class SettingsManager : ISettingsAssistant, ISettingsManager {
+public class SettingsManager : ISettingsManager {
 
     private FileManager fileManager = new FileManager();
     private Dictionary<string, string> values = new Dictionary<string, string>();

@@ -8,7 +8,7 @@ using Xunit;
 
 public class CoreTests
 {
-    interface IUnregisteredAssistant : IAssistant { }
+    interface IUnregisteredManager : IManager { }
 
     [Fact]
     public void ServicesAreStoredAndFoundByInterface()
@@ -18,12 +18,12 @@ public class CoreTests
         var locator = new Locator();
         locator.Register<ISettingsManager>(settings);
         Assert.Same(settings, locator.Resolve<ISettingsManager>());
-        AssistantLocator.RegisterAssistant<ISettingsAssistant>(settings);
-        Assert.Same(settings, AssistantLocator.Get<ISettingsAssistant>());
+        ManagerLocator.RegisterManager<ISettingsManager>(settings);
+        Assert.Same(settings, ManagerLocator.Get<ISettingsManager>());
 
-        Assert.Throws<Exception>(() => AssistantLocator.RegisterAssistant(settings));
-        Assert.Throws<Exception>(() => AssistantLocator.Get<SettingsManager>());
-        Assert.Throws<NotImplementedException>(() => AssistantLocator.Get<IUnregisteredAssistant>());
+        Assert.Throws<Exception>(() => ManagerLocator.RegisterManager(settings));
+        Assert.Throws<Exception>(() => ManagerLocator.Get<SettingsManager>());
+        Assert.Throws<NotImplementedException>(() => ManagerLocator.Get<IUnregisteredManager>());
     }
 
     [Fact]

@@ -8,8 +8,7 @@ public class StartTests
     public void StartRegistersTheServices()
     {
         Play.Scene(GameTypes.FREE_RIDE);
-        Assert.IsType<SettingsManager>(AssistantLocator.Get<ISettingsAssistant>());
-        Assert.Same(AssistantLocator.Get<ISettingsAssistant>(), ManagerLocator.Get<ISettingsManager>());
+        Assert.IsType<SettingsManager>(ManagerLocator.Get<ISettingsManager>());
         Assert.IsType<DialogManager>(ManagerLocator.Get<IDialogManager>());
         Assert.Equal(GameTypes.FREE_RIDE, ManagerLocator.Get<INavigationManager>().GetParam<GameTypes>("GAME_TYPE"));
     }
@@ -48,7 +47,7 @@ public class StartTests
         Assert.True(GameEventsManager.ins.GetEventByID("1").IsUnlocked());
 
         hopping.UnlockEvent();
-        ManagerLocator.RegisterAssistant<ISettingsManager>(new SettingsManager());
+        ManagerLocator.RegisterManager<ISettingsManager>(new SettingsManager());
         Assert.True(hopping.IsUnlocked());
     }
 

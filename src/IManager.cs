@@ -1,0 +1,3 @@
+/// <summary>A service that ManagerLocator stores under its interface.</summary>
+public interface IManager {
+}
