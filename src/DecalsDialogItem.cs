@@ -5,15 +5,15 @@ public class DecalsDialogItem : MonoBehaviour,
     public UnityEngine.UI.Image image;
     public DecalData decal;
     public DecalsDialog dialog;
-    public void SetData(DecalData shopDecal, DecalsDialog dialog) {
+    public void SetData(DecalData decal, DecalsDialog dialog) {
         this.dialog = dialog;
-        this.decal = shopDecal;
+        this.decal = decal;
 
 
-        ShopDecal decals = NewDecalsManager.ins.GetDecalByID(decal.spriteID);
+        ShopDecal shopDecal = NewDecalsManager.ins.GetDecalByID(decal.spriteID);
         decal.color.a = 1;
         image.color = decal.color; //раскраска
-        image.sprite = decals.sprite;//спрайт
+        image.sprite = shopDecal.sprite;//спрайт
     }
     
     public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData) {

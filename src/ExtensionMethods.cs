@@ -5,6 +5,6 @@ public static class ExtensionMethods {
     public static void ResetTransformation(this Transform trans) {
         trans.localPosition = Vector3.zero;
         trans.localRotation = Quaternion.identity;
-        trans.localScale = new Vector3(1, 1, 1);
+        trans.localScale = Vector3.one;
     }
 }

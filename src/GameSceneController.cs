@@ -145,7 +145,7 @@ public class GameSceneController : MonoBehaviour
             carRigidbody.velocity = new Vector3(carRigidbody.velocity.x * carDanceBodyDrag.x, carRigidbody.velocity.y * carDanceBodyDrag.y, carRigidbody.velocity.z * carDanceBodyDrag.z);
             // The check uses the squared distance from the world origin, so borderMagnitude is a
             // squared radius: 0.4 allows about 0.63 units of drift before the car is snapped back.
-            float sqrMagnitude = Vector3.SqrMagnitude((Vector3.zero - CarManager.ins.lastSpawnedCar.transform.position));
+            float sqrMagnitude = Vector3.SqrMagnitude(Vector3.zero - CarManager.ins.lastSpawnedCar.transform.position);
             if (sqrMagnitude>borderMagnitude)
             {
                 CarManager.ins.lastSpawnedCar.transform.position = Vector3.zero;
@@ -177,7 +177,7 @@ public class GameSceneController : MonoBehaviour
         // Prefabs are looked up by location ID under a Resources "Locations" folder; the skybox is
         // switched to the location's own.
         var loc = Resources.Load(string.Format("Locations/{0}",gameEvent.locationData.locationID)) as GameObject;
-        var locationPrefab = Instantiate(loc, Vector3.zero, Quaternion.identity) as GameObject;
+        var locationPrefab = Instantiate(loc, Vector3.zero, Quaternion.identity);
         LocationParams locationParams = locationPrefab.GetComponent<LocationParams>();
         Debug.Log("location  loaded"+locationParams.name);
         locationParams.transform.position = Vector3.zero;

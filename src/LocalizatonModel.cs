@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-[UnityEngine.SerializeField]
+[System.Serializable]
 public class LocalizatonModel
 {
     public Languages language;

@@ -28,7 +28,7 @@ public class MusicVisualizer : MonoBehaviour {
         t.SetParent(transform);
         t.localScale = Vector3.one;
         t.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, 0);
-        sliders.Add((t.GetComponent<Slider>()));
+        sliders.Add(t.GetComponent<Slider>());
     }
     public int maxRow = 0;
     public List<Slider> sliders = new List<Slider>();

@@ -23,11 +23,11 @@ public class PhysicalCityProp : MonoBehaviour
 		if (collision.collider != null && !broken) {
 			// Takes the nearest Rigidbody in the hit collider's parents, so any moving body counts
 			// as the car.
-			Rigidbody carRigidBoddy = collision.collider.GetComponentInParent<Rigidbody>();
-			if (carRigidBoddy != null) {
+			Rigidbody carRigidbody = collision.collider.GetComponentInParent<Rigidbody>();
+			if (carRigidbody != null) {
 				// Contacts at 0.5 or below, in units per second, leave the prop kinematic and in
 				// place.
-				if (carRigidBoddy.velocity.magnitude > 0.5f) {
+				if (carRigidbody.velocity.magnitude > 0.5f) {
 					broken=true;
 					if(autodestroy){
 						Invoke("Autodestroy",autodestroyTime);
@@ -36,8 +36,8 @@ public class PhysicalCityProp : MonoBehaviour
 
 					// Copies the car's velocity, then adds it again as an impulse, so the prop
 					// flies off faster the lighter it is.
-					propRigidbody.velocity = carRigidBoddy.velocity;
-					propRigidbody.AddForce (carRigidBoddy.velocity, ForceMode.Impulse);
+					propRigidbody.velocity = carRigidbody.velocity;
+					propRigidbody.AddForce (carRigidbody.velocity, ForceMode.Impulse);
 				}
 			}
 		}

@@ -7,14 +7,11 @@ public class PurchaseItem
     public int Amount;
     public bool IsDiscount;
 
-    /// <summary>
-    /// Spelling of the flag parameter is kept as it stands.
-    /// </summary>
-    public PurchaseItem(string itemId, int amount,bool isDicount)
+    public PurchaseItem(string itemId, int amount,bool isDiscount)
     {
         ItemId = itemId;
         Amount = amount;
-        IsDiscount = isDicount;
+        IsDiscount = isDiscount;
     }
     
 }

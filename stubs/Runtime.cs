@@ -138,7 +138,7 @@ namespace UnityEngine
 
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
     public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
